@@ -107,3 +107,18 @@ namespace NinjaTrader.NinjaScript.Indicators
 		#endregion
 	}
 }
+
+#region NinjaScript generated code. Neither change nor remove.
+
+namespace NinjaTrader.NinjaScript.Strategies
+{
+	public partial class Strategy
+	{
+		public Indicators.EminiES24x5Signal EminiES24x5Signal(int lookbackBars)
+		{
+			return CreateIndicator(new Indicators.EminiES24x5Signal(), Input, indicator => indicator.LookbackBars = lookbackBars);
+		}
+	}
+}
+
+#endregion

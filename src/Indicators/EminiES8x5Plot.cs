@@ -68,3 +68,18 @@ namespace NinjaTrader.NinjaScript.Indicators
 		#endregion
 	}
 }
+
+#region NinjaScript generated code. Neither change nor remove.
+
+namespace NinjaTrader.NinjaScript.Strategies
+{
+	public partial class Strategy
+	{
+		public Indicators.EminiES8x5Plot EminiES8x5Plot(int id)
+		{
+			return CreateIndicator(new Indicators.EminiES8x5Plot(), Input, indicator => indicator.ID = id);
+		}
+	}
+}
+
+#endregion

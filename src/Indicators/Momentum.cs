@@ -54,3 +54,18 @@ namespace NinjaTrader.NinjaScript.Indicators
 		#endregion
 	}
 }
+
+#region NinjaScript generated code. Neither change nor remove.
+
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator
+	{
+		public Momentum Momentum(ISeries<double> input, int period)
+		{
+			return CreateIndicator(new Momentum(), input, indicator => indicator.Period = period);
+		}
+	}
+}
+
+#endregion
