@@ -11,5 +11,10 @@ namespace NinjaTrader.Custom
 		public static string NinjaScriptIndicatorZeroLine { get { return "Zero line"; } }
 		public static string NinjaScriptParameters { get { return "Parameters"; } }
 		public static string Period { get { return "Period"; } }
+		public static string TextPositionBottomLeft { get { return "Bottom left"; } }
+		public static string TextPositionBottomRight { get { return "Bottom right"; } }
+		public static string TextPositionCenter { get { return "Center"; } }
+		public static string TextPositionTopLeft { get { return "Top left"; } }
+		public static string TextPositionTopRight { get { return "Top right"; } }
 	}
 }

@@ -77,4 +77,13 @@ public class ScriptTests
 		Assert.Contains("EminiES24x5", Assert.Throws<UnauthorizedAccessException>(() => new EminiES24x5()).Message);
 		Assert.Contains("EminiES8x5", Assert.Throws<UnauthorizedAccessException>(() => new EminiES8x5()).Message);
 	}
+
+	[Fact]
+	public void TextPositionShowsAndReadsItsResourceNames()
+	{
+		TypeConverter converter = TypeDescriptor.GetConverter(typeof(TextPosition));
+		Assert.Equal("Bottom left", converter.ConvertToString(TextPosition.BottomLeft));
+		Assert.Equal(TextPosition.TopRight, converter.ConvertFromString("Top right"));
+		Assert.Throws<FormatException>(() => converter.ConvertFromString("Middle"));
+	}
 }
