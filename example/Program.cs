@@ -39,10 +39,7 @@ static class Program
 			}
 			property.SetValue(script, value);
 		}
-		Bars bars = new Bars();
-		foreach (string[] fields in File.ReadLines(args[1]).Skip(1).Select(line => line.Split(',')))
-			bars.Add(DateTime.Parse(fields[0], invariant), double.Parse(fields[1], invariant), double.Parse(fields[2], invariant),
-				double.Parse(fields[3], invariant), double.Parse(fields[4], invariant));
+		Bars bars = Bars.Parse(File.ReadLines(args[1]).Skip(1));
 		script.Bars = bars;
 		script.SetState(State.DataLoaded);
 		for (bars.CurrentBar = 0; bars.CurrentBar < bars.Count; bars.CurrentBar++)

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Globalization;
 using System.Linq;
 using System.Windows.Media;
 using NinjaTrader.Data;
@@ -21,12 +20,7 @@ public class ScriptTests
 	/// <summary>Does the host's part: defaults, parameters, DataLoaded, then each bar, with beforeBar run first as an owner would.</summary>
 	static void Run(NinjaScriptBase script, Action setParameters, string[] rows, Action<int> beforeBar = null)
 	{
-		Bars bars = new Bars();
-		foreach (string row in rows)
-		{
-			double[] prices = Array.ConvertAll(row.Split(',')[1..], field => double.Parse(field, CultureInfo.InvariantCulture));
-			bars.Add(DateTime.Parse(row.Split(',')[0], CultureInfo.InvariantCulture), prices[0], prices[1], prices[2], prices[3]);
-		}
+		Bars bars = Bars.Parse(rows);
 		script.SetState(State.SetDefaults);
 		setParameters();
 		script.Bars = bars;
