@@ -43,6 +43,8 @@ namespace NinjaTrader.NinjaScript.Strategies
 				// Disable this property for performance gains in Strategy Analyzer optimizations
 				// See the Help Guide for additional information
 				IsInstantiatedOnEachOptimizationIteration = false;
+				AddPlot(Brushes.Green, "ProfitTarget");
+				AddPlot(Brushes.Red, "StopLoss");
 				// STime and ETime are HHMMSS values compared with ToTime. The default TickOffset
 				// is the breakout margin in ticks beyond the previous bar.
 				BarLimited = 1; DPTarg = 40; DSTarg = -40; PTarg = 50; STarg = 300; STime = 93000; ETime = 160000; TickOffset = 4; Cnt = 1;
@@ -143,9 +145,6 @@ namespace NinjaTrader.NinjaScript.Strategies
 		}
 		
 		#region Properties
-		/// <summary>
-		/// Both properties return Values[0]. This strategy adds no plots.
-		/// </summary>
 		[Browsable(false)]
 		[XmlIgnore]
 		public Series<double> ProfitTarget
@@ -157,7 +156,7 @@ namespace NinjaTrader.NinjaScript.Strategies
 		[XmlIgnore]
 		public Series<double> StopLoss
 		{
-			get { return Values[0]; }
+			get { return Values[1]; }
 		}
 
 		[NinjaScriptProperty]
