@@ -129,17 +129,15 @@ namespace NinjaTrader.NinjaScript.Strategies
 		if(OkToTrade && CurrentBars[0] != BarLimited && ToDay(Time[0]) > 20201231 && ToDay(Time[0]) < 20320604 && ToTime(Time[0]) >= STime 
 		&& ToTime(Time[0]) < ETime && High[0] > High[1] + TickOffset*TickSize && Close[1] > Open[1])
 		{ 	
-		int bnum = Convert.ToInt32(CurrentBars[0]);
 		// Set before the short check below, so a bar that qualifies both ways enters only long.
-		BarLimited = bnum;
+		BarLimited = CurrentBars[0];
 		EnterLong(Cnt);
 		}
 		
 		if(OkToTrade && CurrentBars[0] != BarLimited && ToDay(Time[0]) > 20201231 && ToDay(Time[0]) < 20320604 && ToTime(Time[0]) >= STime 
 		&& ToTime(Time[0]) < ETime && Low[0] < Low[1] - TickOffset*TickSize && Close[1] < Open[1])
 		{ 	
-		int bnum = Convert.ToInt32(CurrentBars[0]);
-		BarLimited = bnum;
+		BarLimited = CurrentBars[0];
 		EnterShort(Cnt);
 		}
 		}
